@@ -1,0 +1,9 @@
+using Ac.Mui;
+
+namespace FenviRex.SmartBrowser.Mui;
+
+/// <summary>
+/// Declares no members, so instances carry no state or behavior.
+/// </summary>
+public class SmartBrowserMuiHack {
+}

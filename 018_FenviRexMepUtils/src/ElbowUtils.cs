@@ -1,0 +1,43 @@
+using System;
+using System.Diagnostics.Eventing.Reader;
+using System.Security.AccessControl;
+using System.Security.Cryptography;
+using Autodesk.Revit.Creation;
+using Autodesk.Revit.DB;
+using Autodesk.Revit.DB.Mechanical;
+using Autodesk.Revit.DB.Plumbing;
+using Autodesk.Revit.UI;
+using FenviRex.ElementUtils;
+using FenviRex.Geometry;
+using FenviRex.Utilities;
+
+namespace FenviRex.MepUtils
+{
+    public class ElbowUtils
+    {
+
+        public static bool IsElbow(FamilyInstance fi)
+        {
+            // Any exception thrown while reading the fitting is swallowed, so a failed check
+            // answers false rather than propagating.
+            try
+            {
+                if (fi != null)
+                {
+                    // Only a mechanical fitting whose part type is Elbow counts; other MEP models
+                    // or part types fall through to false.
+                    if (fi.MEPModel is MechanicalFitting mf && mf.PartType == PartType.Elbow)
+                    {
+                        return true;
+                    }
+                }
+            }
+            catch (Exception)
+            {
+            }
+            return false;
+        }
+
+    }
+
+}

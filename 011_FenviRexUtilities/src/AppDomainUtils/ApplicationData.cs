@@ -1,13 +1,8 @@
 using System;
 using System.IO;
 using FenviRex.Utilities;
-using FenviRex.Utilities.Exceptions;
-using FenviRex.Utilities.FormUtils;
-using FenviRex.Utilities.LocalResources;
 using FenviRex.Utilities.Properties;
 using FenviRex.Utilities.SerializationUtils;
-using FenviRex.Utilities.UIUtils;
-using Autodesk.Revit.UI;
 
 namespace FenviRex.Utilities.AppDomainUtils
 {

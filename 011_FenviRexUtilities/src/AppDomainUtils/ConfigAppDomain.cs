@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using FenviRex.Utilities;
-using FenviRex.Utilities.LocalResources;
 using FenviRex.Utilities.Properties;
 using Ac.Gui.Controls;
 using Ac.Products;

@@ -2,9 +2,7 @@ using System.Collections;
 using System.Linq;
 using System.Collections.Generic;
 using System;
-using Autodesk.Revit.UI;
 using FenviRex.Utilities;
-using FenviRex.Utilities.LocalResources;
 using FenviRex.Utilities.Properties;
 
 namespace FenviRex.Utilities.AppDomainUtils

@@ -51,7 +51,7 @@ namespace FenviRex.Revit.Extentions.Common.Controls
             {
                 // Any parse failure, including an empty value, shows a warning and yields 0
                 // instead of throwing.
-                Forms.MessageBox.Show(string.Format("Unable to convert '{0}' string to double value",value), Localization.GetString("messageBoxCaptionMessage"), MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                MessageBox.Show(string.Format("Unable to convert '{0}' string to double value",value), Localization.GetString("messageBoxCaptionMessage"), MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return 0;
             }
         }

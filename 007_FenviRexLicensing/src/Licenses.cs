@@ -6,8 +6,6 @@ using FenviRex.Revit.Extentions.Utilities;
 using Slps.Engine.Execution.Internal;
 using Sp.Agent;
 using Sp.Agent.Execution;
-using Sp.Agent.Local;
-using Sp.Agent.Package;
 
 namespace FenviRex.Licensing;
 

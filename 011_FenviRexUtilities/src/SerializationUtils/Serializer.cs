@@ -25,7 +25,8 @@ namespace FenviRex.Utilities.SerializationUtils
             try
             {
                 var serializer = new XmlSerializer(type);
-                using (var reader = XmlReader.Create(path))
+                using (var stream = File.OpenRead(path))
+                using (var reader = XmlReader.Create(stream))
                 {
                     if (useCanDeserializeToCheck && !serializer.CanDeserialize(reader))
                         return null;

@@ -1,0 +1,29 @@
+using System.Collections.Generic;
+using System.Linq;
+using Autodesk.Revit.DB;
+using FenviRex.BimCore.Data;
+using FenviRex.Common.ValueProviders.Interfaces;
+using FenviRex.ElementExtentions;
+
+namespace FenviRex.BimTreeCore.Services.InitialElementsAndCategoryProviders
+{
+    /// <summary>
+    /// The categories of the active view's elements; the chosen ones are the selected elements' categories,
+    /// or all of them when nothing is selected. Null when no view is active.
+    /// </summary>
+    public class FromSelectionWithGrouping : IValueProvider<DocumentContainer, InitialCategories?>
+    {
+        public InitialCategories? Provide(DocumentContainer input)
+        {
+            var uiDocument = input.ActiveUiDocument;
+            if (uiDocument?.ActiveView is null) return null;
+            var document = uiDocument.Document;
+            var available = CategoriesOf(new FilteredElementCollector(document, uiDocument.ActiveView.Id).WhereElementIsNotElementType());
+            var selected = CategoriesOf(uiDocument.Selection.GetElementIds().Select(document.GetElement).Where(e => e != null));
+            return new InitialCategories { AvailableCategories = available, Categories = selected.Any() ? selected : available };
+        }
+
+        private static List<BuiltInCategory> CategoriesOf(IEnumerable<Element> elements) =>
+            elements.Where(e => e.Category != null).Select(e => e.Category.BuiltInCategory).Distinct().ToList();
+    }
+}

@@ -1,0 +1,7 @@
+namespace FenviRex.Common.Excecutors.Interfaces
+{
+    public interface IExecutor<T>
+    {
+        void Execute(T job);
+    }
+}

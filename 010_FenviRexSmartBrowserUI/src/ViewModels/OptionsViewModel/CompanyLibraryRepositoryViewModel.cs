@@ -1,0 +1,8 @@
+using FenviRex.Wpf.Extensions.Base;
+
+namespace FenviRex.SmartBrowser.UI.ViewModels.OptionsViewModel
+{
+    public class CompanyLibraryRepositoryViewModel : ViewModelBase
+    {
+    }
+}

@@ -3,7 +3,7 @@ using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
 using FenviRex.Revit.SmartBrowser.LoggerUtilities;
 using FenviRex.Utilities.AppDomainUtils;
-using Tallenex.Mui;
+using Ac.Mui;
 
 namespace FenviRex.Revit.SmartBrowser.FailuresHandling
 {

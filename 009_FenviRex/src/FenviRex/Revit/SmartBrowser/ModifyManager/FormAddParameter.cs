@@ -178,6 +178,7 @@ namespace FenviRex.Revit.SmartBrowser.ModifyManager
         public FormAddParameter(Dictionary<string, List<ParameterData>> exitingParameters, Document document)
         {
             InitializeComponent();
+            HelpRequested += OpenHelp;
             _document = document;
 
             // Runs after InitializeComponent because it needs the controls to exist.

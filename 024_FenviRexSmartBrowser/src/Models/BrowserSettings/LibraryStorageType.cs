@@ -1,0 +1,9 @@
+namespace FenviRex.SmartBrowser.Models.BrowserSettings
+{
+    public enum LibraryStorageType
+    {
+        Local,
+        Network,
+        Cloud
+    }
+}

@@ -1,0 +1,6 @@
+namespace FenviRex.SmartBrowser.Models.FamiliesRepresentation.TypesSearching
+{
+    public class SearchFilterFactory
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace FenviRex.SmartBrowser.Models.FamiliesRepresentation.TypesSearching.Wrappers
+{
+    public class FamilyValuesGetterFactoryWrapper
+    {
+    }
+}

@@ -1,0 +1,165 @@
+using System;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.IO;
+using System.Linq;
+using Autodesk.Revit.UI;
+using FenviRex.SmartBrowser.Models.BrowserSettings;
+using FenviRex.SmartBrowser.Models.FamilyLibrary;
+using FenviRex.SmartBrowser.UI.ViewModels.Browser;
+using FenviRex.Utilities.AppDomainUtils;
+using Xunit;
+
+namespace FenviRex.Tests
+{
+    public class SmartBrowserTests : IDisposable
+    {
+        private readonly string _root = Path.Combine(Path.GetTempPath(), "SmartBrowserTests" + Guid.NewGuid().ToString("N"));
+
+        public SmartBrowserTests()
+        {
+            // The per-user data folder moves under the test's folder.
+            Directory.CreateDirectory(_root);
+            ConfigAppDomain.SetValue("ApplicationData_ProductRALTEFEN", _root);
+        }
+
+        public void Dispose() => Directory.Delete(_root, true);
+
+        private string Library(string name, params string[] files)
+        {
+            var folder = Directory.CreateDirectory(Path.Combine(_root, name)).FullName;
+            foreach (var file in files) File.WriteAllText(Path.Combine(folder, file), "");
+            return folder;
+        }
+
+        /// <summary>Two local libraries registered in the settings; the pane loaded and their group chosen.</summary>
+        private SmartBrowserMainViewModel OpenPane(IDropHandler dropHandler = null)
+        {
+            new SmartBrowserSettings
+            {
+                AvailableLibraries =
+                {
+                    new LibraryLocation { ID = "doors", StorageName = "Doors library", StorageLocation = Library("doors", "Door.rfa", "Gate.rfa", "notes.txt") },
+                    new LibraryLocation { ID = "chairs", StorageName = "Chairs library", StorageLocation = Library("chairs", "Chair.rfa") },
+                }
+            }.Save();
+            var vm = new SmartBrowserMainViewModelProvider(dropHandler).Provide();
+            vm.ViewLoaded();
+            // SmartBrowserMainView.OptionSelectionChanged
+            vm.BucketSelector.SelectedBucket = vm.BucketSelector.Buckets.Single();
+            vm.FavoritesVM.SetBucketId(null);
+            vm.FavoriteButtonVisibilityChecker();
+            vm.ShowBucketsListView();
+            vm.SearchPhrase = null;
+            vm.RefreshBucketList(true);
+            return vm;
+        }
+
+        /// <summary>BucketListView's double click on a library.</summary>
+        private static void Open(SmartBrowserMainViewModel vm, string storageName)
+        {
+            var selectedItem = vm.BucketListVM.LibraryRepositories.Single(l => l.LibLocation.StorageName == storageName);
+            vm.FavoritesVM.SetBucketId(selectedItem.LibLocation.ID);
+            vm.SelectedFamilyRepository = selectedItem;
+            vm.FamiliesListVM.LibraryRepositoryVm = selectedItem;
+            vm.OpenedFamilyName = selectedItem.LibLocation.StorageName;
+            vm.BucketListVM.Open();
+        }
+
+        [Fact]
+        public void BrowsingListsTheGroupsLibrariesThenTheOpenedLibrarysFamiliesAndTheSearchNarrowsThem()
+        {
+            var vm = OpenPane();
+            Assert.Equal("Local", vm.BucketSelector.SelectedBucket.Name);
+            Assert.Equal(new[] { "Doors library", "Chairs library" }, vm.BucketListVM.LibraryRepositories.Select(l => l.LibLocation.StorageName));
+            vm.SearchPhrase = "CHAIR";
+            Assert.Equal("Chairs library", vm.BucketListVM.LibraryRepositories.Single().LibLocation.StorageName);
+            vm.SearchPhrase = null;
+
+            Open(vm, "Doors library");
+            Assert.True(vm.IsFamilyListVisible);
+            Assert.Equal(new[] { "Door", "Gate" }, vm.FamiliesListVM.Families.Select(f => f.Name));
+            vm.SearchPhrase = "gat";
+            Assert.Equal("Gate", vm.FamiliesListVM.Families.Single().Name);
+            Assert.Equal(2, vm.BucketListVM.LibraryRepositories.Count);
+        }
+
+        [Fact]
+        public void WithNoSettingsFileThereAreNoLibraries()
+        {
+            var vm = new SmartBrowserMainViewModel(null);
+            vm.ViewLoaded();
+            Assert.Empty(vm.BucketSelector.Buckets);
+            vm.RefreshBucketList(true);
+            Assert.Empty(vm.BucketListVM.LibraryRepositories);
+        }
+
+        [Fact]
+        public void TagsSetOnTheSelectedFamiliesAreSavedAndReadBackAndAnOpenSessionFollowsTheSelection()
+        {
+            var vm = OpenPane();
+            Open(vm, "Doors library");
+            var tree = vm.FamiliesTreeViewVM;
+            // FamilyListView.Selector_OnSelectionChanged
+            vm.FamiliesListVM.Selected = new ObservableCollection<oFamily>(vm.FamiliesListVM.Families);
+            vm.FamiliesListVM.SelectedChangedInTagging();
+
+            tree.InitTagging();
+            tree.FamilyTaggingVm.NewTag = " Exterior ";
+            tree.FamilyTaggingVm.AddTagCommand.Execute(null);
+            Assert.True(tree.FamilyTaggingVm.IsChanged);
+            // The selection changes while tagging: the edits go to the families they were made for.
+            vm.FamiliesListVM.Selected = new ObservableCollection<oFamily>(vm.FamiliesListVM.Families.Take(1));
+            vm.FamiliesListVM.SelectedChangedInTagging();
+            Assert.Equal("Door", tree.FamilyTaggingVm.Families.Single().Name);
+            tree.FamilyTaggingVm.Tags.Single().IsChecked = false;
+            tree.OnTaggingCLose();
+
+            var reopened = OpenPane();
+            Open(reopened, "Doors library");
+            Assert.Equal(new[] { "", "Exterior" }, reopened.FamiliesListVM.Families.Select(f => string.Join(",", f.Tags)));
+            Assert.Equal("Gate", reopened.FamiliesTreeViewVM.Nodes.Single(n => n.Key == "Exterior").Value.Single().Name);
+        }
+
+        [Fact]
+        public void AnUnchangedTaggingSessionSavesNothing()
+        {
+            var vm = OpenPane();
+            Open(vm, "Doors library");
+            vm.FamiliesListVM.Selected = new ObservableCollection<oFamily>(vm.FamiliesListVM.Families);
+            vm.FamiliesTreeViewVM.InitTagging();
+            // FamiliesTreeView.CloseTagging
+            if (vm.FamiliesTreeViewVM.FamilyTaggingVm.IsChanged) vm.FamiliesTreeViewVM.OnTaggingCLose();
+            Assert.False(File.Exists(Path.Combine(_root, "doors", "FamilyTags.xml")));
+        }
+
+        [Fact]
+        public void TheFavouriteButtonShowsForAChosenGroupAndMarksTheClickedLibrary()
+        {
+            var vm = OpenPane();
+            Assert.True(vm.IsFavoriteButtonVisible);
+            Assert.False(vm.FavoritesVM.ToggleFavoriteCommand.CanExecute(null));
+
+            Open(vm, "Chairs library");
+            vm.FavoritesVM.ToggleFavoriteCommand.Execute(null);
+            Assert.True(vm.BucketListVM.LibraryRepositories.Single(l => l.LibLocation.ID == "chairs").IsFavorite);
+            Assert.Equal(new[] { false, true }, SmartBrowserSettings.Load().AvailableLibraries.Select(l => l.IsFavorite));
+
+            vm.BucketSelector.SelectedBucket = null;
+            vm.FavoriteButtonVisibilityChecker();
+            Assert.False(vm.IsFavoriteButtonVisible);
+        }
+
+        [Fact]
+        public void ZoomGoesInAndOutByTenthsWithinItsBounds()
+        {
+            var zoom = new SmartBrowserMainViewModel(null).ViewLayoutManager;
+            zoom.ZoomIn();
+            Assert.Equal(1.1, zoom.Zoom);
+            for (int i = 0; i < 20; i++) zoom.ZoomOut();
+            Assert.Equal(0.5, zoom.Zoom);
+            for (int i = 0; i < 40; i++) zoom.ZoomIn();
+            Assert.Equal(3, zoom.Zoom);
+        }
+    }
+}

@@ -3,7 +3,12 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.IO;
 using System.Linq;
+using Autodesk.Revit.ApplicationServices;
+using Autodesk.Revit.DB;
+using Autodesk.Revit.DB.Events;
 using Autodesk.Revit.UI;
+using FenviRex.Revit.SmartBrowser.AddIn;
+using FenviRex.Revit.SmartBrowser.DropHandlers;
 using FenviRex.SmartBrowser.Models.BrowserSettings;
 using FenviRex.SmartBrowser.Models.FamilyLibrary;
 using FenviRex.SmartBrowser.UI.ViewModels.Browser;
@@ -148,6 +153,36 @@ namespace FenviRex.Tests
             vm.BucketSelector.SelectedBucket = null;
             vm.FavoriteButtonVisibilityChecker();
             Assert.False(vm.IsFavoriteButtonVisible);
+        }
+
+        [Fact]
+        public void ADraggedFamilyIsLoadedIntoTheActiveDocumentInACommittedTransaction()
+        {
+            var vm = OpenPane(new FamilyDropHandler());
+            Open(vm, "Doors library");
+            vm.FamiliesListVM.Selected = new ObservableCollection<oFamily>(vm.FamiliesListVM.Families.Skip(1));
+            // FamilyListView.StartDrag
+            UIApplication.DoDragDrop(new List<string> { vm.FamiliesListVM.Selected.First().FilePath }, vm.FamiliesListVM.ActionDropHandler);
+
+            var document = new Document { Application = new ControlledApplication() };
+            var changes = new List<DocumentChangedEventArgs>();
+            document.Application.DocumentChanged += (s, e) => changes.Add(e);
+            Assert.True(UIApplication.Drop(new UIDocument(document, null)));
+
+            var family = new FilteredElementCollector(document).OfClass(typeof(Family)).Single();
+            Assert.Equal("Gate", family.Name);
+            Assert.Equal(family.Id, changes.Single().GetAddedElementIds().Single());
+        }
+
+        [Fact]
+        public void TheCommandRefusesWithoutALicence()
+        {
+            string message = "";
+            using (var closer = new DialogCloser())
+            {
+                new SmartBrowserCommand().Execute(new ExternalCommandData(new UIApplication()), ref message, new ElementSet());
+                Assert.Contains("You don't have a license for this feature.", Assert.Single(closer.Closed));
+            }
         }
 
         [Fact]

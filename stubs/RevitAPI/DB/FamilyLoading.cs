@@ -1,5 +1,6 @@
 // Stand-in for Revit (Autodesk.Revit.DB), the host program: loading a family file into a document.
 // There is no family file reader here: the family takes the file's name.
+using System;
 using System.IO;
 using System.Linq;
 
@@ -15,6 +16,7 @@ namespace Autodesk.Revit.DB
         /// </summary>
         public bool LoadFamily(string filename, out Family family)
         {
+            if (ActiveTransaction == null) throw new InvalidOperationException("The document is modified outside a transaction.");
             if (!File.Exists(filename)) throw new FileNotFoundException("The family file does not exist.", filename);
             var name = Path.GetFileNameWithoutExtension(filename);
             family = null;

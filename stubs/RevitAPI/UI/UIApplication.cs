@@ -31,7 +31,12 @@ namespace Autodesk.Revit.UI
 
     public partial class UIApplication
     {
-        public UIApplication(UIDocument activeDocument = null) { ActiveUIDocument = activeDocument; }
+        /// <summary>The active document belongs to this application: its transactions raise DocumentChanged here.</summary>
+        public UIApplication(UIDocument activeDocument = null)
+        {
+            ActiveUIDocument = activeDocument;
+            if (activeDocument?.Document != null) activeDocument.Document.Application = ControlledApplication;
+        }
 
         public ControlledApplication ControlledApplication { get; } = new ControlledApplication();
 

@@ -12,6 +12,7 @@ using FenviRex.Revit.SmartBrowser.DropHandlers;
 using FenviRex.SmartBrowser.Models.BrowserSettings;
 using FenviRex.SmartBrowser.Models.FamilyLibrary;
 using FenviRex.SmartBrowser.UI.ViewModels.Browser;
+using FenviRex.SmartBrowser.UI.ViewModels.Browser.HelperViewModels;
 using FenviRex.Utilities.AppDomainUtils;
 using Xunit;
 
@@ -90,13 +91,16 @@ namespace FenviRex.Tests
         }
 
         [Fact]
-        public void WithNoSettingsFileThereAreNoLibraries()
+        public void WithNoSettingsFileThereAreNoLibrariesAndALibraryWhoseFolderIsGoneHasNoFamilies()
         {
             var vm = new SmartBrowserMainViewModel(null);
             vm.ViewLoaded();
             Assert.Empty(vm.BucketSelector.Buckets);
             vm.RefreshBucketList(true);
             Assert.Empty(vm.BucketListVM.LibraryRepositories);
+
+            vm.FamiliesListVM.LibraryRepositoryVm = new LibraryRepositoryViewModel(new LibraryLocation { StorageLocation = Path.Combine(_root, "gone") });
+            Assert.Empty(vm.FamiliesListVM.Families);
         }
 
         [Fact]

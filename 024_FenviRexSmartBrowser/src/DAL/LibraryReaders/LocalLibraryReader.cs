@@ -14,8 +14,10 @@ namespace FenviRex.SmartBrowser.DAL.LibraryReaders
     {
         private static string TagsFile(LibraryLocation library) => Path.Combine(library.StorageLocation, "FamilyTags.xml");
 
+        /// <summary>A library whose folder is gone has no families.</summary>
         public static List<oFamily> ReadFamilies(LibraryLocation library)
         {
+            if (!Directory.Exists(library.StorageLocation)) return new List<oFamily>();
             var tagsFile = TagsFile(library);
             var tagged = File.Exists(tagsFile)
                 ? ((List<oFamily>)Serializer.DeserializeXml(typeof(List<oFamily>), tagsFile, false, false)).ToDictionary(f => f.Name, f => f.Tags)

@@ -52,11 +52,13 @@ namespace FenviRex.SmartBrowser.UI.ViewModels.Browser.BrowserTreeOrganizer
                 _familyList.AllFamilies.SelectMany(f => f.Tags).Distinct().OrderBy(t => t),
                 _familyList.Selected?.ToList() ?? new List<oFamily>());
 
-        /// <summary>Puts the session's tags on its families and saves the library's tags.</summary>
+        /// <summary>Puts the session's tags on its families and saves the opened library's tags.</summary>
         public void OnTaggingCLose()
         {
             FamilyTaggingVm.Apply();
-            LocalLibraryReader.SaveTags(_familyList.LibraryRepositoryVm.LibLocation, _familyList.AllFamilies);
+            // Tags given while no library is open have no families and nowhere to go.
+            if (_familyList.LibraryRepositoryVm != null)
+                LocalLibraryReader.SaveTags(_familyList.LibraryRepositoryVm.LibLocation, _familyList.AllFamilies);
             FamilyTaggingVm = null;
             OnPropertyChanged(nameof(Nodes));
         }

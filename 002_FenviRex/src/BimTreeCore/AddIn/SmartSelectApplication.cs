@@ -9,7 +9,7 @@ namespace FenviRex.BimTreeCore.AddIn
     {
         public Result OnStartup(UIControlledApplication application)
         {
-            ConfigAppDomain.InitAppDomain("EN", "FenviRex", "SmartSelect", "", "Smart Select");
+            ConfigAppDomain.InitAppDomain("EN", "FenviRex", "Tools", "", "Smart Select");
             var window = SmartSelectTreeWindow.GetInstance().SetUIControlledApplication(application);
             application.RegisterDockablePane(SmartSelectTreeWindow.PaneId, "Smart Select", window.SmartSelectMainView);
             return Result.Succeeded;

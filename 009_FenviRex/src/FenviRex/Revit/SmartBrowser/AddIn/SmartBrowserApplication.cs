@@ -3,6 +3,7 @@ using Autodesk.Revit.UI;
 using FenviRex.Revit.SmartBrowser.DropHandlers;
 using FenviRex.SmartBrowser.UI.ViewModels.Browser;
 using FenviRex.SmartBrowser.UI.Views.FamiliesBrowses;
+using FenviRex.Utilities.AppDomainUtils;
 
 namespace FenviRex.Revit.SmartBrowser.AddIn
 {
@@ -13,6 +14,8 @@ namespace FenviRex.Revit.SmartBrowser.AddIn
 
         public Result OnStartup(UIControlledApplication application)
         {
+            // Both FenviRex add-ins share the product's folders; each names itself for captions and help.
+            ConfigAppDomain.InitAppDomain("EN", "FenviRex", "Tools", "", "Smart Browser");
             var view = new SmartBrowserMainView(new SmartBrowserMainViewModelProvider(new FamilyDropHandler()));
             application.RegisterDockablePane(PaneId, "Smart Browser", view);
             return Result.Succeeded;

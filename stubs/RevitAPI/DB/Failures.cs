@@ -6,11 +6,11 @@ using System.Linq;
 
 namespace Autodesk.Revit.DB
 {
-    public enum FailureSeverity { None = 0, Warning = 1, Error = 2, DocumentCorruption = 3 }
+    public enum FailureSeverity { Warning = 1, Error = 2 }
 
-    public enum FailureProcessingResult { Continue = 0, ProceedWithCommit = 1, WaitForUserInput = 2, ProceedWithRollBack = 3 }
+    public enum FailureProcessingResult { Continue = 0, ProceedWithCommit = 1, ProceedWithRollBack = 3 }
 
-    public enum FailureResolutionType { Invalid = -1, Default = 0, MoveElements, DeleteElements, FixElements, SkipElements, SetValue, SaveDocument, ShowElements, CreateElements, Others }
+    public enum FailureResolutionType { Default = 0 }
 
     public interface IFailuresPreprocessor
     {
@@ -48,16 +48,12 @@ namespace Autodesk.Revit.DB
 
     public partial class FailuresAccessor
     {
-        private readonly Document _document;
         private readonly List<FailureMessage> _failures;
 
-        internal FailuresAccessor(Document document, List<FailureMessage> failures)
+        internal FailuresAccessor(List<FailureMessage> failures)
         {
-            _document = document;
             _failures = failures;
         }
-
-        public Document GetDocument() => _document;
 
         public IList<FailureMessageAccessor> GetFailureMessages() => _failures.Select(f => new FailureMessageAccessor(f)).ToList();
 

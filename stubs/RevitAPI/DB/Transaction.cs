@@ -1,5 +1,5 @@
 // Stand-in for Revit (Autodesk.Revit.DB), the host program: transactions. Commit runs the failures preprocessor over
-// the failures posted meanwhile, then reports the elements added, modified and deleted through DocumentChanged;
+// the failures posted meanwhile, then reports the elements added and deleted through DocumentChanged;
 // a roll-back puts the document's elements back as they were at Start.
 using System;
 using System.Collections.Generic;
@@ -9,7 +9,7 @@ using Autodesk.Revit.DB.Events;
 
 namespace Autodesk.Revit.DB
 {
-    public enum TransactionStatus { Uninitialized = 0, Started = 1, RolledBack = 2, Committed = 3, Pending = 4, Error = 5, Proceed = 6 }
+    public enum TransactionStatus { Uninitialized = 0, Started = 1, RolledBack = 2, Committed = 3 }
 
     public partial class FailureHandlingOptions
     {
@@ -32,17 +32,11 @@ namespace Autodesk.Revit.DB
         private List<Element> _elementsAtStart;
 
         internal readonly List<FailureMessage> Failures = new List<FailureMessage>();
-        internal readonly HashSet<ElementId> Modified = new HashSet<ElementId>();
 
         public Transaction(Document document, string name)
         {
             _document = document ?? throw new ArgumentNullException(nameof(document));
-            Name = name;
         }
-
-        public string Name { get; }
-
-        public TransactionStatus GetStatus() => _status;
 
         public FailureHandlingOptions GetFailureHandlingOptions() => _options;
 
@@ -64,10 +58,9 @@ namespace Autodesk.Revit.DB
             var after = _document.Elements.Select(e => e.Id).ToList();
             var added = after.Except(before).ToList();
             var deleted = before.Except(after).ToList();
-            var modified = Modified.Intersect(before).Except(deleted).ToList();
             _document.ActiveTransaction = null;
             _status = TransactionStatus.Committed;
-            _document.Application?.RaiseDocumentChanged(new DocumentChangedEventArgs(_document, added, deleted, modified));
+            _document.Application?.RaiseDocumentChanged(new DocumentChangedEventArgs(_document, added, deleted, null));
             return _status;
         }
 
@@ -96,7 +89,7 @@ namespace Autodesk.Revit.DB
         /// </summary>
         private bool ProcessFailures()
         {
-            var accessor = new FailuresAccessor(_document, Failures);
+            var accessor = new FailuresAccessor(Failures);
             while (Failures.Count > 0 && _options.Preprocessor != null)
             {
                 int count = Failures.Count;
@@ -118,9 +111,6 @@ namespace Autodesk.Revit.DB
         /// <summary>Posts a failure to the open transaction; its preprocessor sees it on commit.</summary>
         public void PostFailure(FailureMessage failure) =>
             (ActiveTransaction ?? throw new InvalidOperationException("Failures are posted inside a transaction.")).Failures.Add(failure);
-
-        /// <summary>Stand-in only: records that an element changed in the open transaction.</summary>
-        public void MarkModified(ElementId id) => ActiveTransaction?.Modified.Add(id);
 
         internal void RestoreElements(List<Element> elements)
         {

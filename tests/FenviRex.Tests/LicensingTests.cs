@@ -2,7 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using FenviRex.Licensing;
-using FenviRex.Utilities.SerializationUtils;
+using FenviRex.Utilities.AppDomainUtils;
 using Xunit;
 
 namespace FenviRex.Tests
@@ -55,7 +55,7 @@ namespace FenviRex.Tests
             try
             {
                 File.WriteAllText(path, "<configuration><appSettings><add key=\"b\" value=\"1\"/><add key=\"a\" value=\"2\"/><add key=\"b\" value=\"3\"/></appSettings></configuration>");
-                var configuration = (DistributorConfiguration)Serializer.DeserializeXml(typeof(DistributorConfiguration), path, false, true);
+                var configuration = (DistributorConfiguration)ApplicationData.DeserializeXmlFromPath(typeof(DistributorConfiguration), path);
                 Assert.Equal(new[] { "b=1", "a=2", "b=3" }, configuration.AppSettings.Adds.Select(a => a.Key + "=" + a.Value));
             }
             finally

@@ -1,6 +1,9 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Autodesk.Revit.DB;
 using FenviRex.Revit.SmartBrowser.ModifyManager;
@@ -198,6 +201,29 @@ namespace FenviRex.Tests
             var unknown = new ParameterData { ParameterName = "Odd", ParameterType = "Odd", ParameterGroup = "Identity Data", BuiltInParameterType = new ForgeTypeId("odd"), BuiltInParamGroup = GroupTypeId.IdentityData };
             Modify(unknown, "Dimensions", false, out result);
             Assert.Equal(DialogResult.Cancel, result);
+        }
+
+        [Fact]
+        public void F1OpensTheHelpPage()
+        {
+            // The help address is a script here, which the launcher runs as the browser would open the page.
+            string opened = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+            string page = opened + ".sh";
+            File.WriteAllText(page, "#!/bin/sh\ntouch '" + opened + "'\n");
+            Process.Start("chmod", "+x " + page).WaitForExit();
+            ConfigAppDomain.SetValue("PelreLiaRevitBidExtentionsRALTEFEN.HelpURL", page);
+            try
+            {
+                var form = new FormAddParameter(Existing, new Document());
+                typeof(Control).GetMethod("OnHelpRequested", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { new HelpEventArgs(System.Drawing.Point.Empty) });
+                for (int i = 0; i < 50 && !File.Exists(opened); i++) System.Threading.Thread.Sleep(100);
+                Assert.True(File.Exists(opened));
+            }
+            finally
+            {
+                File.Delete(page);
+                File.Delete(opened);
+            }
         }
 
         [Fact]

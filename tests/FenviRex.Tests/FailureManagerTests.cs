@@ -41,15 +41,23 @@ namespace FenviRex.Tests
         [Fact]
         public void WarningsAreDeletedAndAResolvableErrorIsResolvedSoTheTransactionCommits()
         {
-            var error = Failure(FailureSeverity.Error, "Elements overlap.", resolvable: true);
-            Assert.Equal(TransactionStatus.Committed, Commit(Failure(FailureSeverity.Warning, "Line is slightly off axis."), error));
+            string root = UtilitiesTests.UseTestProduct();
+            try
+            {
+                var error = Failure(FailureSeverity.Error, "Elements overlap.", resolvable: true);
+                Assert.Equal(TransactionStatus.Committed, Commit(Failure(FailureSeverity.Warning, "Line is slightly off axis."), error));
 
-            Assert.Single(error.AttemptedResolutions);
-            Assert.Single(_changes);
-            Assert.Single(_changes[0].GetAddedElementIds());
-            Assert.Single(new FilteredElementCollector(_document).OfClass(typeof(FamilySymbol)).ToElements());
-            string log = Path.Combine(ApplicationData.GetFolderInApplicationDataAndToolFolder("Logs"), "SmartBrowser.log");
-            Assert.Contains("Suppressing Revit message: Elements overlap.", File.ReadAllText(log));
+                Assert.Single(error.AttemptedResolutions);
+                Assert.Single(_changes);
+                Assert.Single(_changes[0].GetAddedElementIds());
+                Assert.Single(new FilteredElementCollector(_document).OfClass(typeof(FamilySymbol)).ToElements());
+                string log = Path.Combine(ApplicationData.GetFolderInApplicationDataAndToolFolder("Logs"), "SmartBrowser.log");
+                Assert.Contains("Suppressing Revit message: Elements overlap.", File.ReadAllText(log));
+            }
+            finally
+            {
+                Directory.Delete(root, true);
+            }
         }
 
         [Fact]

@@ -63,7 +63,7 @@ namespace FenviRex.Tests
             Assert.Equal("1", EnviromentVariables.GetEnvironmentVariables()["FENVIREX_TEST"]);
         }
 
-        private static string UseTestProduct()
+        internal static string UseTestProduct()
         {
             string product = "FenviRex.Tests." + Guid.NewGuid().ToString("N");
             ConfigAppDomain.InitAppDomain("en", product, "Tools", "");

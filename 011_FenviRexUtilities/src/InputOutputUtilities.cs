@@ -21,8 +21,6 @@ namespace FenviRex.Utilities
         /// <summary>Copies over an existing target and keeps the source's creation and write times.</summary>
         public static void CopyFile(string source, string dest)
         {
-            if (File.Exists(dest))
-                File.SetAttributes(dest, File.GetAttributes(dest) & ~FileAttributes.ReadOnly);
             File.Copy(source, dest, true);
             File.SetCreationTime(dest, File.GetCreationTime(source));
             File.SetLastWriteTime(dest, File.GetLastWriteTime(source));

@@ -23,10 +23,10 @@ namespace FenviRex.ProgressBar
             _cancel.Click += (s, e) => Hide();
         }
 
-        public string Message { get => _label.Text; set => _label.Text = value; }
+        public string Message { set => _label.Text = value; }
 
         public bool Marquee { set => _bar.Style = value ? ProgressBarStyle.Marquee : ProgressBarStyle.Continuous; }
 
-        public bool CancelButtonVisible { get => _cancel.Visible; set => _cancel.Visible = value; }
+        public bool CancelButtonVisible { set => _cancel.Visible = value; }
     }
 }

@@ -59,7 +59,7 @@ namespace RevitHost
         /// <summary>The active document: a plan view showing a few elements of several types and categories.</summary>
         private static UIDocument CreateDocument()
         {
-            var doc = new Document { Title = "Sample" };
+            var doc = new Document();
             var view = doc.AddElement(new View { Name = "Level 1", Title = "Floor Plan: Level 1" });
             foreach (var (category, type, count) in new[] { (BuiltInCategory.OST_Furniture, "Chair", 2), (BuiltInCategory.OST_Furniture, "Desk", 1), (BuiltInCategory.OST_Doors, "Single 900", 2) })
             {

@@ -18,6 +18,6 @@ namespace Autodesk.Revit.ApplicationServices
         public void SetLibraryPaths(IDictionary<string, string> paths) => _libraryPaths = new Dictionary<string, string>(paths);
 
         /// <summary>Stand-in only: raises DocumentChanged, as Revit does after a transaction.</summary>
-        public void RaiseDocumentChanged(DocumentChangedEventArgs args) => DocumentChanged?.Invoke(this, args);
+        internal void RaiseDocumentChanged(DocumentChangedEventArgs args) => DocumentChanged?.Invoke(this, args);
     }
 }

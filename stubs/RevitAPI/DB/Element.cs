@@ -11,8 +11,6 @@ namespace Autodesk.Revit.DB
         public static readonly ElementId InvalidElementId = new ElementId(-1L);
 
         public ElementId(long value) { Value = value; }
-        public ElementId(BuiltInCategory category) : this((long)category) { }
-        public ElementId(BuiltInParameter parameter) : this((long)parameter) { }
 
         public long Value { get; }
 
@@ -46,14 +44,12 @@ namespace Autodesk.Revit.DB
 
     public abstract partial class MEPModel { }
 
-    public enum PartType { Undefined = 0, Normal = 1, DuctMounted = 2, JunctionBox = 3, Elbow = 5, Tee = 6, Cross = 8, Transition = 9, Union = 11 }
+    public enum PartType { Elbow = 5, Tee = 6 }
 
     public partial class Document
     {
         private readonly List<Element> _elements = new List<Element>();
         private long _nextId = 1000;
-
-        public string Title { get; set; } = "Project1";
 
         /// <summary>Stand-in only: puts an element into the model and gives it its id.</summary>
         public T AddElement<T>(T element) where T : Element
@@ -63,9 +59,6 @@ namespace Autodesk.Revit.DB
             _elements.Add(element);
             return element;
         }
-
-        /// <summary>Stand-in only: takes an element out of the model.</summary>
-        public bool RemoveElement(ElementId id) => _elements.RemoveAll(e => e.Id == id) > 0;
 
         public Element GetElement(ElementId id) => id == null ? null : _elements.FirstOrDefault(e => e.Id == id);
 

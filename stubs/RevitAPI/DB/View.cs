@@ -3,23 +3,18 @@ using System.Collections.Generic;
 
 namespace Autodesk.Revit.DB
 {
-    public enum TemporaryViewMode { RevealHiddenElements = 1, TemporaryHideIsolate = 2, WorksharingDisplay = 3, TemporaryViewProperties = 4, RevealConstraints = 6 }
+    public enum TemporaryViewMode { TemporaryHideIsolate = 2 }
 
     public partial class View : Element
     {
-        private readonly HashSet<TemporaryViewMode> _modes = new HashSet<TemporaryViewMode>();
-
         /// <summary>Real form: "Floor Plan: Level 1".</summary>
         public string Title { get; set; } = "";
 
         /// <summary>Stand-in only: the elements this view shows.</summary>
         public List<ElementId> VisibleElementIds { get; } = new List<ElementId>();
 
-        public bool IsInTemporaryViewMode(TemporaryViewMode mode) => _modes.Contains(mode);
-
-        public void IsolateElementsTemporary(ICollection<ElementId> elementIds) => _modes.Add(TemporaryViewMode.TemporaryHideIsolate);
-
-        public void DisableTemporaryViewMode(TemporaryViewMode mode) => _modes.Remove(mode);
+        /// <summary>The user hides or isolates elements in Revit; nothing here does, so no view is in such a mode.</summary>
+        public bool IsInTemporaryViewMode(TemporaryViewMode mode) => false;
     }
 }
 

@@ -30,8 +30,6 @@ namespace Autodesk.Revit.UI
         string GetName();
     }
 
-    public enum ExternalEventRequest { Accepted, Pending, Denied, TimedOut }
-
     public partial class ExternalEvent
     {
         private readonly IExternalEventHandler _handler;
@@ -44,11 +42,7 @@ namespace Autodesk.Revit.UI
         public static ExternalEvent Create(IExternalEventHandler handler) => new ExternalEvent(handler ?? throw new ArgumentNullException(nameof(handler)));
 
         /// <summary>Revit runs the handler when it is idle; the stand-in runs it at once.</summary>
-        public ExternalEventRequest Raise()
-        {
-            _handler.Execute(Host);
-            return ExternalEventRequest.Accepted;
-        }
+        public void Raise() => _handler.Execute(Host);
     }
 
     public interface IDropHandler
@@ -64,12 +58,11 @@ namespace Autodesk.Revit.DB
 
 namespace Autodesk.Revit.Attributes
 {
-    public enum TransactionMode { Manual = 1, ReadOnly = 2 }
+    public enum TransactionMode { Manual = 1 }
 
     [AttributeUsage(AttributeTargets.Class)]
     public class TransactionAttribute : Attribute
     {
-        public TransactionAttribute(TransactionMode mode) { Mode = mode; }
-        public TransactionMode Mode { get; }
+        public TransactionAttribute(TransactionMode mode) { }
     }
 }

@@ -5,7 +5,7 @@ using Autodesk.Revit.DB;
 
 namespace Autodesk.Revit.UI
 {
-    public enum DockPosition { Top = 56, Left = 59, Right = 60, Bottom = 63, Floating = 64, Tabbed = 65 }
+    public enum DockPosition { Floating = 64, Tabbed = 65 }
 
     public partial class DockablePaneId
     {
@@ -30,28 +30,19 @@ namespace Autodesk.Revit.UI
     public partial class DockablePane
     {
         private static readonly Dictionary<DockablePaneId, DockablePane> Panes = new Dictionary<DockablePaneId, DockablePane>();
-        private bool _shown;
 
-        private DockablePane(DockablePaneId id, string title, DockablePaneProviderData data) { Id = id; Title = title; Data = data; }
-
-        public DockablePaneId Id { get; }
-        public string Title { get; }
-
-        /// <summary>Stand-in only: what the provider set up.</summary>
-        public DockablePaneProviderData Data { get; }
+        private DockablePane() { }
 
         public static bool PaneExists(DockablePaneId id) => id != null && Panes.ContainsKey(id);
 
-        public void Show() => _shown = true;
-        public void Hide() => _shown = false;
-        public bool IsShown() => _shown;
+        /// <summary>Revit shows the pane; there is no window to show here.</summary>
+        public void Show() { }
 
         internal static void Register(DockablePaneId id, string title, IDockablePaneProvider provider)
         {
             if (PaneExists(id)) throw new ArgumentException("A pane with this id is registered already.");
-            var data = new DockablePaneProviderData();
-            provider.SetupDockablePane(data);
-            Panes[id] = new DockablePane(id, title, data);
+            provider.SetupDockablePane(new DockablePaneProviderData());
+            Panes[id] = new DockablePane();
         }
 
         internal static DockablePane Get(DockablePaneId id) =>

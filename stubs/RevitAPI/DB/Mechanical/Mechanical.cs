@@ -5,11 +5,4 @@ namespace Autodesk.Revit.DB.Mechanical
     {
         public PartType PartType { get; set; }
     }
-
-    public partial class Space : SpatialElement { }
-}
-
-namespace Autodesk.Revit.DB
-{
-    public partial class SpatialElement : Element { }
 }

@@ -78,15 +78,19 @@ namespace FenviRex.Tests
             var vm = OpenPane();
             Assert.Equal("Local", vm.BucketSelector.SelectedBucket.Name);
             Assert.Equal(new[] { "Doors library", "Chairs library" }, vm.BucketListVM.LibraryRepositories.Select(l => l.LibLocation.StorageName));
-            vm.SearchPhrase = "CHAIR";
-            Assert.Equal("Chairs library", vm.BucketListVM.LibraryRepositories.Single().LibLocation.StorageName);
-            vm.SearchPhrase = null;
+            vm.SearchPhrase = "DOOR";
+            Assert.Equal("Doors library", vm.BucketListVM.LibraryRepositories.Single().LibLocation.StorageName);
 
             Open(vm, "Doors library");
             Assert.True(vm.IsFamilyListVisible);
             Assert.Equal(new[] { "Door", "Gate" }, vm.FamiliesListVM.Families.Select(f => f.Name));
             vm.SearchPhrase = "gat";
             Assert.Equal("Gate", vm.FamiliesListVM.Families.Single().Name);
+
+            // With one group the combo can't be chosen again: the back button returns to the whole list.
+            vm.ShowBucketsListCommand.Execute(null);
+            Assert.True(vm.IsBucketListVisible);
+            Assert.Null(vm.SearchPhrase);
             Assert.Equal(2, vm.BucketListVM.LibraryRepositories.Count);
         }
 

@@ -100,7 +100,12 @@ namespace FenviRex.SmartBrowser.UI.ViewModels.Browser
         public void FavoriteButtonVisibilityChecker() =>
             IsFavoriteButtonVisible = BucketSelector.SelectedBucket?.Libraries.Count > 0;
 
-        public void ShowBucketsListView() => IsFamilyListVisible = false;
+        /// <summary>Switching the list shown starts it unsearched; the back button comes here too.</summary>
+        public void ShowBucketsListView()
+        {
+            IsFamilyListVisible = false;
+            SearchPhrase = null;
+        }
 
         public void ShowFamiliesListView()
         {

@@ -46,11 +46,17 @@ namespace FenviRex.SmartBrowser.UI.ViewModels.Browser.BrowserTreeOrganizer
             private set => SetProperty(ref _tagsStaysOpen, value);
         }
 
-        /// <summary>Offers every tag of the library, ticked where all the selected families carry it.</summary>
-        public void InitTagging() =>
+        /// <summary>
+        /// Offers every tag of the library, ticked where all the selected families carry it. Edits of
+        /// a session whose popup closed by a click outside are saved first.
+        /// </summary>
+        public void InitTagging()
+        {
+            if (FamilyTaggingVm?.IsChanged == true) OnTaggingCLose();
             FamilyTaggingVm = new FamilyTaggingViewModel(
                 _familyList.AllFamilies.SelectMany(f => f.Tags).Distinct().OrderBy(t => t),
                 _familyList.Selected?.ToList() ?? new List<oFamily>());
+        }
 
         /// <summary>Puts the session's tags on its families and saves the opened library's tags.</summary>
         public void OnTaggingCLose()
@@ -68,9 +74,7 @@ namespace FenviRex.SmartBrowser.UI.ViewModels.Browser.BrowserTreeOrganizer
         /// <summary>An open session follows the selection; edits made for the previous one are saved first.</summary>
         private void OnSelectedChanged()
         {
-            if (FamilyTaggingVm == null) return;
-            if (FamilyTaggingVm.IsChanged) OnTaggingCLose();
-            InitTagging();
+            if (FamilyTaggingVm != null) InitTagging();
         }
     }
 }

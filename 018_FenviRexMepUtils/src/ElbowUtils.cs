@@ -4,10 +4,6 @@ using System.Security.AccessControl;
 using System.Security.Cryptography;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.DB.Mechanical;
-using Autodesk.Revit.UI;
-using FenviRex.ElementUtils;
-using FenviRex.Geometry;
-using FenviRex.Utilities;
 
 namespace FenviRex.MepUtils
 {

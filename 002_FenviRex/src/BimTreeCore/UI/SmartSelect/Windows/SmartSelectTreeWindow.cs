@@ -66,7 +66,9 @@ namespace FenviRex.BimTreeCore.UI.SmartSelect.Windows
                             return;
                     }
 
-                    var treeWindow = GetInstance();
+                    // The model the page shows is stored under the active view first, so its
+                    // ticked nodes are ticked again in the rebuilt tree.
+                    var treeWindow = GetInstance().SaveData(uiApp.ActiveUIDocument.ActiveView.Id);
 
                     // Added or deleted elements can change what any open view shows, so every
                     // other open view is rebuilt without the cache and stored; views in temporary
@@ -82,8 +84,8 @@ namespace FenviRex.BimTreeCore.UI.SmartSelect.Windows
                     }
 
 
-                    // The active view is rebuilt last and is not saved here; its model is stored
-                    // when the user switches away.
+                    // The active view is rebuilt last and its new model is not saved here; it is
+                    // stored on the next change or when the user switches away.
                     treeWindow.SetDocument(uiApp, uiApp.ActiveUIDocument.ActiveView.Id, false);
                 }
                 catch { }

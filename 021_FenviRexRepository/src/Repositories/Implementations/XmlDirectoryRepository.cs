@@ -21,11 +21,7 @@ namespace FenviRex.Repository.Repositories.Implementations
 
         public T Get(string guid) => _reader.Construct(PathOf(guid));
 
-        public void Save(T item)
-        {
-            Directory.CreateDirectory(Location);
-            Serializer.SerializeXml(item, PathOf(item.GUID));
-        }
+        public void Save(T item) => Serializer.SerializeXml(item, PathOf(item.GUID));
 
         public void Delete(T item) => File.Delete(PathOf(item.GUID));
 

@@ -30,7 +30,6 @@ namespace FenviRex.CommonControls.UI.RepositoriesUI.RepositoryManager.Services
 
         public void SetCurrentRepository(T configuration)
         {
-            Directory.CreateDirectory(_repository.Location);
             Serializer.SerializeXml(new CurrentRepository { GUID = configuration.GUID, ConfigurationName = configuration.ConfigurationName }, RecordPath);
         }
     }

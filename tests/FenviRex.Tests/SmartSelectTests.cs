@@ -102,6 +102,12 @@ namespace FenviRex.Tests
             Assert.Equal(only.GUID, announced.GUID);
             Assert.Equal(only.GUID, SmartSelectSettings.GetCurrentConnfig(walls).GUID);
 
+            reopened.DeleteCommand.Execute(null);
+            Assert.Equal(added.GUID, Assert.Single(reopened.Configurations).GUID);
+            Assert.False(File.Exists(Path.Combine(_root, "Tools", "OST_Walls", only.GUID + ".xml")));
+            Assert.Equal(added.GUID, SmartSelectSettings.GetCurrentConnfig(walls).GUID);
+            Assert.False(reopened.DeleteCommand.CanExecute(null));
+
             var several = new List<BuiltInCategory> { BuiltInCategory.OST_Walls, BuiltInCategory.OST_Doors };
             Assert.Equal(only.GUID, SmartSelectSettings.GetCurrentConnfig(several).GUID);
             new SmartSelectSettingRepositoryFactory(new EventAggregator()).Construct(several);
@@ -161,8 +167,9 @@ namespace FenviRex.Tests
             Assert.Null(rebuilt.NavigationTreeVM.TreeNodes[0].IsChecked);
             Assert.Equal(Ids(_typeA), Value(rebuilt, "Type A").Elements.Select(e => e.E.Id));
 
+            var rebuiltTree = rebuilt.NavigationTreeVM;
             rebuilt.RepositoryManager.AddCommand.Execute(null);
-            Assert.NotSame(tree, rebuilt.NavigationTreeVM);
+            Assert.NotSame(rebuiltTree, rebuilt.NavigationTreeVM);
             Assert.Empty(rebuilt.NavigationTreeVM.GetCheckedTreeNodes(true));
         }
 

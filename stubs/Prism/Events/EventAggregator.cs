@@ -35,31 +35,15 @@ namespace Prism.Events
             lock (_subscriptions) _subscriptions.Add(action ?? throw new ArgumentNullException(nameof(action)));
         }
 
-        protected void InternalUnsubscribe(Delegate action)
-        {
-            lock (_subscriptions) _subscriptions.Remove(action);
-        }
-
         protected IEnumerable<T> Subscribers<T>() where T : Delegate
         {
             lock (_subscriptions) return _subscriptions.ToArray().OfType<T>();
         }
     }
 
-    public class PubSubEvent : EventBase
-    {
-        public void Subscribe(Action action) => InternalSubscribe(action);
-        public void Unsubscribe(Action action) => InternalUnsubscribe(action);
-        public void Publish()
-        {
-            foreach (var subscriber in Subscribers<Action>()) subscriber();
-        }
-    }
-
     public class PubSubEvent<TPayload> : EventBase
     {
         public void Subscribe(Action<TPayload> action) => InternalSubscribe(action);
-        public void Unsubscribe(Action<TPayload> action) => InternalUnsubscribe(action);
         public void Publish(TPayload payload)
         {
             foreach (var subscriber in Subscribers<Action<TPayload>>()) subscriber(payload);

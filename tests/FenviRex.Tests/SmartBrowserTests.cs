@@ -108,7 +108,7 @@ namespace FenviRex.Tests
         }
 
         [Fact]
-        public void TagsSetOnTheSelectedFamiliesAreSavedAndReadBackAndAnOpenSessionFollowsTheSelection()
+        public void TagsSetOnTheSelectedFamiliesAreSavedAndReadBackAndAnOpenSessionFollowsTheSelectionWithinItsLibrary()
         {
             var vm = OpenPane();
             Open(vm, "Doors library");
@@ -126,7 +126,11 @@ namespace FenviRex.Tests
             vm.FamiliesListVM.SelectedChangedInTagging();
             Assert.Equal("Door", tree.FamilyTaggingVm.Families.Single().Name);
             tree.FamilyTaggingVm.Tags.Single().IsChecked = false;
+            // Another library is opened before the popup closes: the edits still go to the doors.
+            vm.ShowBucketsListCommand.Execute(null);
+            Open(vm, "Chairs library");
             tree.OnTaggingCLose();
+            Assert.False(File.Exists(Path.Combine(_root, "chairs", "FamilyTags.xml")));
 
             var reopened = OpenPane();
             Open(reopened, "Doors library");

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using FenviRex.SmartBrowser.DAL.LibraryReaders;
 using FenviRex.SmartBrowser.Models.FamilyLibrary;
+using FenviRex.SmartBrowser.UI.ViewModels.Browser.HelperViewModels;
 using FenviRex.Wpf.Extensions.Base;
 
 namespace FenviRex.SmartBrowser.UI.ViewModels.Browser.BrowserTreeOrganizer
@@ -14,6 +15,8 @@ namespace FenviRex.SmartBrowser.UI.ViewModels.Browser.BrowserTreeOrganizer
     {
         private readonly FamilyListViewModel _familyList;
         private FamilyTaggingViewModel _familyTaggingVm;
+        private LibraryRepositoryViewModel _taggedLibrary;
+        private IReadOnlyList<oFamily> _taggedFamilies;
         private bool _tagsStaysOpen;
 
         public FamiliesTreeViewModel(FamilyListViewModel familyList)
@@ -53,18 +56,23 @@ namespace FenviRex.SmartBrowser.UI.ViewModels.Browser.BrowserTreeOrganizer
         public void InitTagging()
         {
             if (FamilyTaggingVm?.IsChanged == true) OnTaggingCLose();
+            _taggedLibrary = _familyList.LibraryRepositoryVm;
+            _taggedFamilies = _familyList.AllFamilies;
             FamilyTaggingVm = new FamilyTaggingViewModel(
                 _familyList.AllFamilies.SelectMany(f => f.Tags).Distinct().OrderBy(t => t),
                 _familyList.Selected?.ToList() ?? new List<oFamily>());
         }
 
-        /// <summary>Puts the session's tags on its families and saves the opened library's tags.</summary>
+        /// <summary>
+        /// Puts the session's tags on its families and saves the tags of the library they belong to,
+        /// even when another library was opened meanwhile.
+        /// </summary>
         public void OnTaggingCLose()
         {
             FamilyTaggingVm.Apply();
             // Tags given while no library is open have no families and nowhere to go.
-            if (_familyList.LibraryRepositoryVm != null)
-                LocalLibraryReader.SaveTags(_familyList.LibraryRepositoryVm.LibLocation, _familyList.AllFamilies);
+            if (_taggedLibrary != null)
+                LocalLibraryReader.SaveTags(_taggedLibrary.LibLocation, _taggedFamilies);
             FamilyTaggingVm = null;
             OnPropertyChanged(nameof(Nodes));
         }

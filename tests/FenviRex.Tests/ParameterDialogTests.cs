@@ -68,7 +68,7 @@ namespace FenviRex.Tests
         [InlineData("Number", StorageType.Double, null)]
         [InlineData("Yes/No", StorageType.Integer, 1)]
         [InlineData("Material", StorageType.ElementId, null)]
-        public void ANewParameterCarriesNameSpecGroupStorageAndInstanceFlag(string type, StorageType storage, object apiValue)
+        public void ANewParameterCarriesNameSpecGroupStorageAndInstanceFlag(string type, StorageType storage, int? apiValue)
         {
             var form = NewDialog("add-new");
             Assert.Equal("Add Parameter", form.Text);

@@ -38,7 +38,7 @@ namespace Autodesk.Revit.UI
         /// <summary>Revit shows the pane; there is no window to show here.</summary>
         public void Show() { }
 
-        internal static void Register(DockablePaneId id, string title, IDockablePaneProvider provider)
+        internal static void Register(DockablePaneId id, IDockablePaneProvider provider)
         {
             if (PaneExists(id)) throw new ArgumentException("A pane with this id is registered already.");
             provider.SetupDockablePane(new DockablePaneProviderData());

@@ -26,7 +26,7 @@ namespace Autodesk.Revit.UI
             remove => m_uiapplication.ViewActivated -= value;
         }
 
-        public void RegisterDockablePane(DockablePaneId id, string title, IDockablePaneProvider provider) => DockablePane.Register(id, title, provider);
+        public void RegisterDockablePane(DockablePaneId id, string title, IDockablePaneProvider provider) => DockablePane.Register(id, provider);
     }
 
     public partial class UIApplication

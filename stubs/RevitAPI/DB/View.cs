@@ -7,14 +7,20 @@ namespace Autodesk.Revit.DB
 
     public partial class View : Element
     {
+        private readonly HashSet<TemporaryViewMode> _modes = new HashSet<TemporaryViewMode>();
+
         /// <summary>Real form: "Floor Plan: Level 1".</summary>
         public string Title { get; set; } = "";
 
         /// <summary>Stand-in only: the elements this view shows.</summary>
         public List<ElementId> VisibleElementIds { get; } = new List<ElementId>();
 
-        /// <summary>The user hides or isolates elements in Revit; nothing here does, so no view is in such a mode.</summary>
-        public bool IsInTemporaryViewMode(TemporaryViewMode mode) => false;
+        public bool IsInTemporaryViewMode(TemporaryViewMode mode) => _modes.Contains(mode);
+
+        /// <summary>What the user does in Revit: hides all but these elements for a while.</summary>
+        public void IsolateElementsTemporary(ICollection<ElementId> elementIds) => _modes.Add(TemporaryViewMode.TemporaryHideIsolate);
+
+        public void DisableTemporaryViewMode(TemporaryViewMode mode) => _modes.Remove(mode);
     }
 }
 

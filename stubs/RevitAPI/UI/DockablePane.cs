@@ -31,12 +31,15 @@ namespace Autodesk.Revit.UI
     {
         private static readonly Dictionary<DockablePaneId, DockablePane> Panes = new Dictionary<DockablePaneId, DockablePane>();
 
+        private bool _shown;
+
         private DockablePane() { }
 
         public static bool PaneExists(DockablePaneId id) => id != null && Panes.ContainsKey(id);
 
-        /// <summary>Revit shows the pane; there is no window to show here.</summary>
-        public void Show() { }
+        /// <summary>There is no window here: the stand-in keeps whether the pane is shown.</summary>
+        public void Show() => _shown = true;
+        public bool IsShown() => _shown;
 
         internal static void Register(DockablePaneId id, IDockablePaneProvider provider)
         {

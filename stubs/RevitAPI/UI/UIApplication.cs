@@ -45,6 +45,14 @@ namespace Autodesk.Revit.UI
         public event EventHandler<ViewActivatedEventArgs> ViewActivated;
 
         public DockablePane GetDockablePane(DockablePaneId id) => DockablePane.Get(id);
+
+        /// <summary>Stand-in only: what the user does in Revit, making another view active; raises ViewActivated with this application as sender.</summary>
+        public void ActivateView(View view)
+        {
+            var previous = ActiveUIDocument.ActiveView;
+            ActiveUIDocument.ActiveView = view;
+            ViewActivated?.Invoke(this, new ViewActivatedEventArgs(previous, view));
+        }
     }
 
     public partial class UIDocument

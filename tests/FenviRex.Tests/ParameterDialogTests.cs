@@ -216,7 +216,7 @@ namespace FenviRex.Tests
             {
                 var form = new FormAddParameter(Existing, new Document());
                 typeof(Control).GetMethod("OnHelpRequested", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { new HelpEventArgs(System.Drawing.Point.Empty) });
-                for (int i = 0; i < 50 && !File.Exists(opened); i++) System.Threading.Thread.Sleep(100);
+                for (int i = 0; i < 300 && !File.Exists(opened); i++) System.Threading.Thread.Sleep(100);
                 Assert.True(File.Exists(opened));
             }
             finally

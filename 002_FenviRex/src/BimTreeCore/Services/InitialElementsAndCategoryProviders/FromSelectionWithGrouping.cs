@@ -8,8 +8,8 @@ using FenviRex.ElementExtentions;
 namespace FenviRex.BimTreeCore.Services.InitialElementsAndCategoryProviders
 {
     /// <summary>
-    /// The categories of the active view's elements; the chosen ones are the selected elements' categories,
-    /// or all of them when nothing is selected. Null when no view is active.
+    /// The categories of the active view's elements, all of them on offer and chosen, so the tree's configuration
+    /// does not change with what its ticked nodes select. Null when no view is active.
     /// </summary>
     public class FromSelectionWithGrouping : IValueProvider<DocumentContainer, InitialCategories?>
     {
@@ -19,8 +19,7 @@ namespace FenviRex.BimTreeCore.Services.InitialElementsAndCategoryProviders
             if (uiDocument?.ActiveView is null) return null;
             var document = uiDocument.Document;
             var available = CategoriesOf(new FilteredElementCollector(document, uiDocument.ActiveView.Id).WhereElementIsNotElementType());
-            var selected = CategoriesOf(uiDocument.Selection.GetElementIds().Select(document.GetElement).Where(e => e != null));
-            return new InitialCategories { AvailableCategories = available, Categories = selected.Any() ? selected : available };
+            return new InitialCategories { AvailableCategories = available, Categories = available };
         }
 
         private static List<BuiltInCategory> CategoriesOf(IEnumerable<Element> elements) =>

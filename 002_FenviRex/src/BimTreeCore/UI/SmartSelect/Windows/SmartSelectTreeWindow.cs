@@ -37,8 +37,8 @@ namespace FenviRex.BimTreeCore.UI.SmartSelect.Windows
         private readonly EventHandler<Autodesk.Revit.DB.Events.DocumentChangedEventArgs> _updateHandler;
         private readonly EventHandler<ViewActivatedEventArgs> _viewActivatedHandler;
         
-        //ViewId - ViewModel
-        public static Dictionary<ElementId, SmartSelectRepresenterModel> ViewSmartSelectRepresenterModels { get; set; } = new Dictionary<ElementId, SmartSelectRepresenterModel>();
+        //Document and ViewId - ViewModel, as view ids repeat across open documents
+        public static Dictionary<(Document, ElementId), SmartSelectRepresenterModel> ViewSmartSelectRepresenterModels { get; set; } = new Dictionary<(Document, ElementId), SmartSelectRepresenterModel>();
 
         public SmartSelectTreeWindow()
         {
@@ -68,7 +68,7 @@ namespace FenviRex.BimTreeCore.UI.SmartSelect.Windows
 
                     // The model the page shows is stored under the active view first, so its
                     // ticked nodes are ticked again in the rebuilt tree.
-                    var treeWindow = GetInstance().SaveData(uiApp.ActiveUIDocument.ActiveView.Id);
+                    var treeWindow = GetInstance().SaveData(uiApp.ActiveUIDocument.Document, uiApp.ActiveUIDocument.ActiveView.Id);
 
                     // Added or deleted elements can change what any open view shows, so every
                     // other open view is rebuilt without the cache and stored; views in temporary
@@ -79,7 +79,7 @@ namespace FenviRex.BimTreeCore.UI.SmartSelect.Windows
                         foreach (var uiView in uiViews)
                         {
                             if (CollectorUtils.GetElement(uiApp.ActiveUIDocument.Document, uiView.ViewId) is View tempView && tempView.IsInTemporaryViewMode(TemporaryViewMode.TemporaryHideIsolate)) continue;
-                            treeWindow.SetDocument(uiApp, uiView.ViewId, false).SaveData(uiView.ViewId);
+                            treeWindow.SetDocument(uiApp, uiView.ViewId, false).SaveData(uiApp.ActiveUIDocument.Document, uiView.ViewId);
                         }
                     }
 
@@ -99,7 +99,7 @@ namespace FenviRex.BimTreeCore.UI.SmartSelect.Windows
                 var treeWindow = GetInstance();
                 // The outgoing view's model is stored before the incoming one is loaded, because
                 // SaveData reads the model currently bound to the page.
-                treeWindow?.SaveData(e?.PreviousActiveView?.Id).SetDocument(uiApp, e.CurrentActiveView.Id);                
+                treeWindow?.SaveData(e?.PreviousActiveView?.Document, e?.PreviousActiveView?.Id).SetDocument(uiApp, e.CurrentActiveView.Id);                
             };
         }
 
@@ -128,20 +128,20 @@ namespace FenviRex.BimTreeCore.UI.SmartSelect.Windows
         }
 
         /// <summary>
-        /// Stores whatever model the page currently shows under the view id; a null id is ignored,
-        /// and an existing entry is overwritten.
+        /// Stores whatever model the page currently shows under the document's view id; a null id is
+        /// ignored, and an existing entry is overwritten.
         /// </summary>
-        public SmartSelectTreeWindow SaveData(ElementId viewId)
+        public SmartSelectTreeWindow SaveData(Document document, ElementId viewId)
         {
             if (viewId != null)
             {
-                if (ViewSmartSelectRepresenterModels.ContainsKey(viewId))
+                if (ViewSmartSelectRepresenterModels.ContainsKey((document, viewId)))
                 {
-                    ViewSmartSelectRepresenterModels[viewId] = SmartSelectMainView.DataContext as SmartSelectRepresenterModel;
+                    ViewSmartSelectRepresenterModels[(document, viewId)] = SmartSelectMainView.DataContext as SmartSelectRepresenterModel;
                 }
                 else
                 {
-                    ViewSmartSelectRepresenterModels.Add(viewId, SmartSelectMainView.DataContext as SmartSelectRepresenterModel);
+                    ViewSmartSelectRepresenterModels.Add((document, viewId), SmartSelectMainView.DataContext as SmartSelectRepresenterModel);
                 }
             }
                         
@@ -154,7 +154,7 @@ namespace FenviRex.BimTreeCore.UI.SmartSelect.Windows
         /// </summary>
         public SmartSelectTreeWindow SetDocument(UIApplication UiApp, ElementId viewId, bool getCached = true)
         {
-            ViewSmartSelectRepresenterModels.TryGetValue(viewId, out var model);
+            ViewSmartSelectRepresenterModels.TryGetValue((UiApp.ActiveUIDocument.Document, viewId), out var model);
 
             if (getCached && model is not null)
             {
@@ -173,9 +173,11 @@ namespace FenviRex.BimTreeCore.UI.SmartSelect.Windows
             
             var elementsData = new FromSelectionWithGrouping().Provide(container); //Pre init 
 
-            // When nothing can be provided, the page keeps the previous model for this view.
+            // When nothing can be provided, the page keeps the previous model for this view, or
+            // what it shows when this view has none.
             if (elementsData is null)
             {
+                if (model is null) return this;
                 SmartSelectMainView.SetModel(model);
                 model.ParentView = SmartSelectMainView;
                 return this;

@@ -1,3 +1,4 @@
+using Ac.Gui.Forms;
 using FenviRex.Common.Services.Commands;
 using FenviRex.ProgressBar;
 using FenviRex.SmartBrowser.Common.Cloud.Models;
@@ -25,7 +26,7 @@ namespace FenviRex.SmartBrowser.UI.ViewModels.OptionsViewModel
     /// Side options panel that lists the current user's cloud workspaces and their libraries,
     /// downloads the chosen library into a local folder, and registers it in the settings.
     /// </summary>
-    public class LoadExistingCloudLibraryViewModel : ISideOptionsViewModel
+    public class LoadExistingCloudLibraryViewModel : ViewModelBase, ISideOptionsViewModel
     {
         #region Fields
 
@@ -209,7 +210,7 @@ namespace FenviRex.SmartBrowser.UI.ViewModels.OptionsViewModel
 
         /// <summary>
         /// Runs on a worker thread. Settings and the reader are updated only when the connector
-        /// reports success, and any exception is swallowed.
+        /// reports success, and any exception is shown to the user.
         /// </summary>
         private async Task ConnectToCloud(object obj)
         {
@@ -231,9 +232,9 @@ namespace FenviRex.SmartBrowser.UI.ViewModels.OptionsViewModel
                         }
                     }
                 }
-                catch
+                catch (Exception ex)
                 {
-                    // ignored
+                    ExceptionHandler.Show(ex);
                 }
             });
 
@@ -316,7 +317,7 @@ namespace FenviRex.SmartBrowser.UI.ViewModels.OptionsViewModel
 
         private void ExecuteBrowseStorageLocationCommand(object obj)
         {
-            var dialog = new System.Windows.Forms.FolderBrowserDialog();
+            using var dialog = new System.Windows.Forms.FolderBrowserDialog();
             dialog.RootFolder = Environment.SpecialFolder.MyComputer;
             if (dialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
             {
@@ -331,7 +332,7 @@ namespace FenviRex.SmartBrowser.UI.ViewModels.OptionsViewModel
 
         /// <summary>
         /// Progress is shown before the download and hidden after it. The continuations then close
-        /// the panel even when the connector fails, since that failure is swallowed inside.
+        /// the panel even when the connector fails, once that failure has been shown inside.
         /// </summary>
         private async void ExecuteConnectToCloud(object obj)
         {

@@ -10,7 +10,7 @@ namespace FenviRex.SmartBrowser.UI.ViewModels.OptionsViewModel
     /// Side options panel that enables loading or removing a library once the main view model holds
     /// a library location.
     /// </summary>
-    public class LoadExistingLibraryViewModel : ISideOptionsViewModel
+    public class LoadExistingLibraryViewModel : ViewModelBase, ISideOptionsViewModel
     {
         #region Fields
 

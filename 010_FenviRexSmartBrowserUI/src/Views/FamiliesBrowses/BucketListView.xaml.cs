@@ -63,15 +63,14 @@ namespace FenviRex.SmartBrowser.UI.Views.FamiliesBrowses
                     vm.Open();
                 }
 
-                // SelectedItemTypeCloud is set to the opposite of the storage type: false for
-                // Cloud buckets, true for all others.
+                // SelectedItemTypeCloud is true for Cloud buckets, false for all others.
                 if ((selectedItem as LibraryRepositoryViewModel).LibLocation.StorageType == LibraryStorageType.Cloud)
                 {
-                    vm.MainViewModel.FavoritesVM.SelectedItemTypeCloud = false;
+                    vm.MainViewModel.FavoritesVM.SelectedItemTypeCloud = true;
                 }
                 else
                 {
-                    vm.MainViewModel.FavoritesVM.SelectedItemTypeCloud = true;
+                    vm.MainViewModel.FavoritesVM.SelectedItemTypeCloud = false;
                 }
             }
         }

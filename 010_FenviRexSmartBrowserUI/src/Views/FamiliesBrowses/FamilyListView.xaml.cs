@@ -91,6 +91,8 @@ namespace FenviRex.SmartBrowser.UI.Views.FamiliesBrowses
                                 new
                                     System.Collections.ObjectModel.ObservableCollection<oFamily>(
                                         lvFamilies.Items.Cast<oFamily>().ToList());
+                        else
+                            viewModel.Selected = null;
                 }
 
                 /*
@@ -99,7 +101,7 @@ namespace FenviRex.SmartBrowser.UI.Views.FamiliesBrowses
                 else
                 if (!e.RemovedItems.IsNullOrEmptyIList() && !e.AddedItems.IsNullOrEmptyIList())
                     viewModel.Selected = new System.Collections.ObjectModel.ObservableCollection<oFamily>(
-                        e.AddedItems.Cast<oFamily>().ToList());
+                        lvFamilies.SelectedItems.Cast<oFamily>().ToList());
 
                 /*
                 [SELECT ITEMS] - TAKE ALL ITEMS AFTER ADD ADDED ITEMS
@@ -144,15 +146,15 @@ namespace FenviRex.SmartBrowser.UI.Views.FamiliesBrowses
                 _startPoint != _nullPoint &&
                 !doNothingWhileTypesInThisList.Contains(e.OriginalSource.GetType()))
             {
-                var position = e.GetPosition(null);
+                var position = e.GetPosition(this);
 
                 // The drag starts only once the pointer has moved past the system's minimum drag
                 // distance on either axis, so an ordinary click still selects.
                 if (Abs(position.X - _startPoint.X) > SystemParameters.MinimumHorizontalDragDistance ||
                     Abs(position.Y - _startPoint.Y) > SystemParameters.MinimumVerticalDragDistance)
                 {
-                    // The start point must lie within this control's size, so presses recorded
-                    // outside its area do not start a drag.
+                    // The start point, relative to this control, must lie within its size, so
+                    // presses recorded outside its area do not start a drag.
                     if (ActualHeight >= _startPoint.Y && ActualWidth >= _startPoint.X)
                         StartDrag(e);
                 }
@@ -162,7 +164,7 @@ namespace FenviRex.SmartBrowser.UI.Views.FamiliesBrowses
         void DragSource_PreviewMouseLeftButtonDown(
             object sender,
             MouseButtonEventArgs e) =>
-            _startPoint = e.GetPosition(null);
+            _startPoint = e.GetPosition(this);
 
         private void DragSource_PreviewMouseLeftButtonUp(
             object sender,

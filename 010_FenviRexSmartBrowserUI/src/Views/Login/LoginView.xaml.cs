@@ -60,8 +60,8 @@ namespace FenviRex.SmartBrowser.UI.Views.Login
         /// </summary>
         private void PasswordBox_PasswordChanged(object sender, RoutedEventArgs e)
         {
-            var vm = (DataContext as LoginViewModel);
-            vm.Password = ((PasswordBox)sender).Password;
+            if (DataContext is LoginViewModel vm)
+                vm.Password = ((PasswordBox)sender).Password;
         }
 
         private void Hyperlink_RequestNavigate(object sender, RequestNavigateEventArgs e)

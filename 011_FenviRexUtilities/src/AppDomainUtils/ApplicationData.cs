@@ -820,8 +820,8 @@ namespace FenviRex.Utilities.AppDomainUtils
         /// <returns>Deserializes oject must be cast to the object again</returns>
         public static Object DeserializeXml(Type oSerializationClass, string sFileName, bool catchExceptions)
         {
-            // Every failure, including a bad file, gives null, so callers cannot tell a missing
-            // file from an unreadable one.
+            // With catchExceptions every failure, including a bad file, gives null, so callers
+            // cannot tell a missing file from an unreadable one; without it the failure is thrown.
             string currentPath = string.Empty;
             try
             {
@@ -836,7 +836,7 @@ namespace FenviRex.Utilities.AppDomainUtils
                     return null;
                 }
             }
-            catch (Exception)
+            catch (Exception) when (catchExceptions)
             {
                 //[2020-08-05] handling an unhandled deserialization erorr
                 return null;
@@ -864,10 +864,10 @@ namespace FenviRex.Utilities.AppDomainUtils
         }
 
         /// <summary>
-        /// Copy then delete, with any failure swallowed; if the copy succeeds but the delete fails,
+        /// Copy then delete; any failure returns false. If the copy succeeds but the delete fails,
         /// both files remain.
         /// </summary>
-        public static void RenameFile(string pathOld, string pathNew)
+        public static bool RenameFile(string pathOld, string pathNew)
         {
 
             try
@@ -879,10 +879,11 @@ namespace FenviRex.Utilities.AppDomainUtils
 
                 File.Copy(sCurrentPath, sCurrentNewPath);
                 File.Delete(sCurrentPath);
+                return true;
             }
             catch (Exception)
             {
-                
+                return false;
             }
         }
 

@@ -282,9 +282,8 @@ namespace FenviRex.Utilities.AppDomainUtils
             try
             {
                 string url = GetHelpUrl();
-                // GetHelpUrl defaults to an empty string, never null, so an unset URL still
-                // reaches OpenLink.
-                if (url != null)
+                // GetHelpUrl defaults to an empty string, so an unset URL opens nothing.
+                if (!string.IsNullOrEmpty(url))
                 {
                     HttpLinkLauncher.OpenLink(url);
                 }

@@ -31,12 +31,15 @@ namespace FenviRex.Wpf.Styles
                     // dictionary.
                     if (_resources == null)
                     {
-                        _resources = new ResourceDictionary();
+                        // Filled before it is published, so a caller that skips the lock never
+                        // sees an empty dictionary, and a failed load is tried again.
+                        var resources = new ResourceDictionary();
                         ResourceDictionary styles = new()
                         {
                             Source = new Uri("pack://application:,,,/FenviRex.Wpf.Styles;component/Themes/GeneralUIResourcesDictionary.xaml")
                         };
-                        _resources.MergedDictionaries.Add(styles);
+                        resources.MergedDictionaries.Add(styles);
+                        _resources = resources;
                     }
                 }
             }

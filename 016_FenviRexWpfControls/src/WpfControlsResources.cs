@@ -39,14 +39,17 @@ namespace FenviRex.Wpf.Controls
                         // retries.
                         Assembly.Load("Ac.WpfControls");
 
-                        _resources = new ResourceDictionary();
+                        // Filled before it is published, so a caller that skips the lock never
+                        // sees an empty dictionary, and a failed load is tried again.
+                        var resources = new ResourceDictionary();
                         var d = new ResourceDictionary
                         {
                             Source = new Uri(
                                 @"pack://application:,,,/FenviRex.Wpf.Controls;component/WpfControlsResources.xaml")
                         };
 
-                        _resources.MergedDictionaries.Add(d);
+                        resources.MergedDictionaries.Add(d);
+                        _resources = resources;
                     }
                 }
             }

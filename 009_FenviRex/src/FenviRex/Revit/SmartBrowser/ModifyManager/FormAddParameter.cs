@@ -555,9 +555,11 @@ namespace FenviRex.Revit.SmartBrowser.ModifyManager
             {
                 e.Cancel = true;
             }
-            // Runs on every close attempt, including Cancel and closes that are being cancelled,
-            // so the last visible state is always stored.
-            SetSelectedParametersSessionValue();
+            // Runs on every close attempt of the add dialog, including Cancel and closes that are
+            // being cancelled, so its last visible state is always stored. The modification
+            // dialog stores nothing, so it never overwrites the add dialog's choices.
+            if (!_modification)
+                SetSelectedParametersSessionValue();
         }
 
         ParameterData _parameterForModification;
